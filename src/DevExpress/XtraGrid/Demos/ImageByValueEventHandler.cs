@@ -1,0 +1,4 @@
+namespace DevExpress.XtraGrid.Demos
+{
+    public delegate void ImageByValueEventHandler(object sender, ImageByValueEventArgs e);
+}
