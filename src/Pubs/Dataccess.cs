@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
 using System.Data;
-using JQ;
 using Hprose.Client;
 using Newtonsoft.Json.Linq;
 using System.Security.Cryptography;
@@ -13,7 +12,7 @@ namespace Pubs
 {
     public class Dataccess
     {
-        static HproseHttpClient client= new HproseHttpClient("http://remote.example/Remote/");
+        static HproseHttpClient client= new HproseHttpClient(System.Configuration.ConfigurationManager.AppSettings["remote"] ?? "http://remote.example/Remote/");
 
         static IDao dao = client.UseService<IDao>();
 

@@ -2,10 +2,8 @@ using System;
 using System.Data;
 
 using System.Windows.Forms;
-using DevExpress.XtraTreeList.Nodes;
 using System.Reflection;
 
-using Uplight;
 
 namespace Pubs
 {

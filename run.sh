@@ -1,0 +1,31 @@
+#!/usr/bin/env bash
+# ./run.sh test   installs what is missing, builds, and runs the tests against the stand-ins
+# ./run.sh start  builds and starts Quoted with MariaDB and the stand-in server
+set -eu
+cd "$(dirname "$0")"
+command -v mono >/dev/null && command -v xvfb-run >/dev/null && command -v mariadb >/dev/null || {
+  apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb mariadb-server
+}
+service mariadb start >/dev/null
+mariadb < db/schema.sql
+mariadb < db/demo.sql
+dotnet build Quoted.sln
+bin=src/Quoted/bin/Debug/net48
+srv=stubs/RemoteServer/bin/Debug/net48
+mkdir -p $srv/ver && cp $bin/Quoted.exe $srv/ver/belnoza_quoted.exe
+pkill -f RemoteServer.exe || true
+(cd $srv && exec mono RemoteServer.exe) &
+trap 'kill $!' EXIT
+until (exec 3<>/dev/tcp/127.0.0.1/8790) 2>/dev/null; do sleep 0.2; done
+export MONO_IOMAP=all
+case "${1:-}" in
+  test) xvfb-run -a dotnet test Quoted.sln ;;
+  start)
+    # Mono names every other Mono process after its runtime; a runtime named Quoted lets
+    # the program's one-copy check see a copy that is already running.
+    cp -u "$(readlink -f "$(command -v mono)")" $bin/Quoted
+    export MONO_PATH=$PWD/$bin
+    cd $bin
+    if [ -n "${DISPLAY:-}" ]; then ./Quoted Quoted.exe; else xvfb-run -a ./Quoted Quoted.exe; fi ;;
+  *) echo "usage: $0 test|start" >&2; exit 2 ;;
+esac
