@@ -104,7 +104,9 @@ namespace RemoteServer
                     case "edit/Del":
                         return new MySqlCommand("DELETE FROM " + p[0] + " WHERE " + p[1], c).ExecuteNonQuery().ToString();
                     case "edit/Insert":
-                        return Insert(c, (string)p[0], JObject.Parse((string)p[1])).ToString();
+                        JObject data = JObject.Parse((string)p[1]);
+                        long id = Insert(c, (string)p[0], data);
+                        return id != 0 ? id.ToString() : data[PrimaryKey(c, (string)p[0])].ToString();
                     case "edit/Inserts":
                         return Inserts(c, (string)p[0], (string)p[1], null).ToString();
                     case "edit/UpdateColumnAll":
