@@ -120,6 +120,17 @@ namespace Quoted.Tests
         }
 
         [Fact]
+        public void OrganisationDataThroughTheServiceLibrary()
+        {
+            const string sql = "SELECT org_id, org_name FROM tian.t_tenants WHERE org_id=177";
+            Assert.Equal("[{\"org_id\":177,\"org_name\":\"演示公司\"}]", Datapi.getOrgString(sql));
+            Assert.Equal("演示公司", Datapi.getOrgTable(sql).Rows[0]["org_name"]);
+            Assert.Equal("演示公司", Datapi.getOrgTable2(sql).Rows[0]["org_name"]);
+            Assert.Null(Datapi.getOrgString("SELECT * FROM no_such_table"));
+            Assert.Null(Datapi.getOrgTable("SELECT * FROM no_such_table"));
+        }
+
+        [Fact]
         public void HelloAndClientSignIn()
         {
             Assert.Contains("Quoted", Dataccess.hello("Quoted"));
