@@ -17,13 +17,14 @@ pkill -f RemoteServer.exe || true
 (cd $srv && exec mono RemoteServer.exe) &
 trap 'kill $!' EXIT
 until (exec 3<>/dev/tcp/127.0.0.1/8790) 2>/dev/null; do sleep 0.2; done
-export MONO_IOMAP=all
 case "${1:-}" in
   test) xvfb-run -a dotnet test Quoted.sln ;;
   start)
     # Mono names every other Mono process after its runtime; a runtime named Quoted lets
     # the program's one-copy check see a copy that is already running.
     cp -u "$(readlink -f "$(command -v mono)")" $bin/Quoted
+    # the update dialog starts the downloaded build from the temp folder: it finds the
+    # program's libraries here
     export MONO_PATH=$PWD/$bin
     cd $bin
     if [ -n "${DISPLAY:-}" ]; then ./Quoted Quoted.exe; else xvfb-run -a ./Quoted Quoted.exe; fi ;;

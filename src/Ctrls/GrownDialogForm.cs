@@ -28,14 +28,9 @@ namespace Ctrls
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
         }
 
-        /// <summary>
-        /// This overload applies none of the dialog settings above.
-        /// </summary>
-        public GrownDialogForm(IContainer container)
+        public GrownDialogForm(IContainer container) : this()
         {
             container.Add(this);
-
-            InitializeComponent();
         }
 
         /// <summary>
@@ -44,16 +39,11 @@ namespace Ctrls
         /// <param name="m"></param>
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
-            // 0x86 is WM_NCACTIVATE; it never reaches the base handler, so the default inactive
-            // title-bar repaint never runs.
-            if (m.Msg == 0x86)
+            // 0x86 is WM_NCACTIVATE; a zero wParam means losing activation: answering 1 lets it
+            // proceed while the title bar stays active-looking. Activation goes on to the base handler.
+            if (m.Msg == 0x86 && m.WParam == IntPtr.Zero)
             {
-                if (m.WParam == IntPtr.Zero)
-                {
-                    // A zero wParam means losing activation; returning 1 lets it proceed while the
-                    // title bar stays active-looking.
-                    m.Result = new IntPtr(1);
-                }
+                m.Result = new IntPtr(1);
             }
             else
             {

@@ -46,10 +46,10 @@ namespace Pubs
                 this.btnUpdate.Visible = false;
                 this.labMessage.Text = "正在下载新版本，一会儿就好 ...";
                 this.labMsg.Visible = false;
-                this.tempPath = this.dr.Root.ToString() + @"\temp\";
+                this.tempPath = Path.Combine(this.dr.Root.ToString(), "temp");
                 this.prgProgress.Visible = true;
-                this.DownloadFile("http://downloads.example/ver/belnoza_quoted.exe", this.tempPath + @"\belnoza_quoted.exe", this.prgProgress);
-                System.Diagnostics.Process.Start(this.tempPath + @"\belnoza_quoted.exe");
+                this.DownloadFile(System.Configuration.ConfigurationManager.AppSettings["update"] ?? "http://downloads.example/ver/belnoza_quoted.exe", Path.Combine(this.tempPath, "belnoza_quoted.exe"), this.prgProgress);
+                System.Diagnostics.Process.Start(Path.Combine(this.tempPath, "belnoza_quoted.exe"));
                 Application.Exit();
             }
             catch
@@ -257,7 +257,7 @@ namespace Pubs
             this.labMsg.Text = "主要更新：" + this.msg;
             try
             {
-                this.tempPath = this.dr.Root.ToString() + @"\temp";
+                this.tempPath = Path.Combine(this.dr.Root.ToString(), "temp");
                 if (!Directory.Exists(this.tempPath))
                 {
                     Directory.CreateDirectory(this.tempPath);

@@ -43,8 +43,19 @@ namespace Quoted.ModuleLogin
             if (chkRemember.Checked) txtPassword.Text = Encrypt.DecryptPassWord(saved[2].ToString());
         }
 
+        //服务器公告的版本与本程序不同
+        public static bool HasNewVersion()
+        {
+            string version = Datapi.getNotice("version");
+            return version != "" && version != typeof(Login).Assembly.GetName().Version.ToString();
+        }
+
         private void Login_Shown(object sender, EventArgs e)
         {
+            if (HasNewVersion()) new VerUpdate(Datapi.getNotice("update")).ShowDialog();
+            // 立即升级 ends the program with Application.Exit, which disposes this dialog; under Mono
+            // the dialog's own loop would go on waiting, so the program ends here.
+            if (IsDisposed) Environment.Exit(0);
             if (chkAuto.Checked) btnLogin_Click(sender, e);
         }
 
