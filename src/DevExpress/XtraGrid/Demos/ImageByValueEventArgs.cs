@@ -1,0 +1,6 @@
+namespace DevExpress.XtraGrid.Demos
+{
+    public class ImageByValueEventArgs : System.EventArgs
+    {
+    }
+}
