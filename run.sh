@@ -13,10 +13,12 @@ dotnet build Quoted.sln
 bin=src/Quoted/bin/Debug/net48
 srv=stubs/RemoteServer/bin/Debug/net48
 mkdir -p $srv/ver && cp $bin/Quoted.exe $srv/ver/belnoza_quoted.exe
-pkill -f RemoteServer.exe || true
-(cd $srv && exec mono RemoteServer.exe) &
-trap 'kill $!' EXIT
-until (exec 3<>/dev/tcp/127.0.0.1/8790) 2>/dev/null; do sleep 0.2; done
+up() { (exec 3<>/dev/tcp/127.0.0.1/8790) 2>/dev/null; }
+if ! up; then
+  (cd $srv && exec mono RemoteServer.exe) &
+  trap 'kill $!' EXIT
+  until up; do sleep 0.2; done
+fi
 case "${1:-}" in
   test) xvfb-run -a dotnet test Quoted.sln ;;
   start)
