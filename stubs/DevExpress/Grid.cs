@@ -183,17 +183,13 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
     public class GridCellInfo
     {
-        public GridCellInfo(GridColumn column, int rowHandle, Rectangle bounds, string text)
+        public GridCellInfo(Rectangle bounds, string text)
         {
-            Column = column;
-            RowHandle = rowHandle;
             Bounds = bounds;
             ViewInfo = new BaseEditViewInfo { DisplayText = text };
             Appearance = new AppearanceObject(null);
         }
 
-        public GridColumn Column { get; private set; }
-        public int RowHandle { get; private set; }
         public Rectangle Bounds { get; private set; }
         public BaseEditViewInfo ViewInfo { get; private set; }
         public AppearanceObject Appearance { get; private set; }
@@ -204,12 +200,10 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public GridViewInfo(GridView view, Rectangle bounds)
         {
-            View = view;
             Bounds = bounds;
             RowHeight = view.GridControl.Font.Height + 6;
         }
 
-        public GridView View { get; private set; }
         public Rectangle Bounds { get; private set; }
         public int RowHeight { get; private set; }
 
@@ -256,7 +250,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
                 for (int i = 0; i < columns.Count; i++)
                 {
                     string text = Convert.ToString(View.GetRowCellValue(row, columns[i].FieldName));
-                    GridCellInfo cell = new GridCellInfo(columns[i], row, new Rectangle(i * width, (row + 1) * height, width, height), text);
+                    GridCellInfo cell = new GridCellInfo(new Rectangle(i * width, (row + 1) * height, width, height), text);
                     cell.State = row == View.FocusedRowHandle ? GridRowCellState.Focused | GridRowCellState.Selected : GridRowCellState.None;
                     e.ViewInfo.UpdateCellAppearance(cell);
                     DrawRowCell(e, cell);
