@@ -112,7 +112,7 @@ namespace Pubs
             try
             {
                 MD5CryptoServiceProvider MD5 = new MD5CryptoServiceProvider();
-                strMD5 = System.Text.Encoding.ASCII.GetString(MD5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(strEnc)));
+                strMD5 = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(MD5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(strEnc)));
             }
             catch (Exception ex) { throw (ex); }
             return strMD5;
@@ -120,7 +120,7 @@ namespace Pubs
         public static string getMD5(string inputString)
         {
             MD5CryptoServiceProvider x = new System.Security.Cryptography.MD5CryptoServiceProvider();
-            byte[] bs = System.Text.Encoding.ASCII.GetBytes(inputString);
+            byte[] bs = System.Text.Encoding.UTF8.GetBytes(inputString);
             bs = x.ComputeHash(bs);
             System.Text.StringBuilder s = new System.Text.StringBuilder();
             foreach (byte b in bs)

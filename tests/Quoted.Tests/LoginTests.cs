@@ -46,6 +46,10 @@ namespace Quoted.Tests
             Form login = new Login();
             Assert.Equal("demo_user", login.Controls["txtUser"].Text);
             Assert.Equal("demo123", login.Controls["txtPassword"].Text);
+
+            // Without 记住密码 the saved login keeps no password.
+            Assert.Equal("", SignIn("demo_user", "demo123", "0"));
+            Assert.Equal("", ((Newtonsoft.Json.Linq.JArray)DataLocal.GetDictionary("login", "user")["275"])[2].ToString());
         }
 
         [Fact]

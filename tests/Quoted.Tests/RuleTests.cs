@@ -16,6 +16,14 @@ namespace Quoted.Tests
         }
 
         [Fact]
+        public void HashesTellNonAsciiInputsApartAndKeepEveryByte()
+        {
+            Assert.NotEqual(Encrypt.getMD5("密码"), Encrypt.getMD5("口令"));
+            Assert.NotEqual(Encrypt.MD5Encrypt("密码"), Encrypt.MD5Encrypt("口令"));
+            Assert.DoesNotContain("?", Encrypt.MD5Encrypt("demo123"));
+        }
+
+        [Fact]
         public void EveryDayOfAWeekStartsOnItsMonday()
         {
             for (int day = 0; day < 7; day++)

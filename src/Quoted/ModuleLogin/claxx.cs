@@ -71,7 +71,7 @@ namespace Quoted.ModuleLogin
             // Saved logins are keyed by user_id, so signing in again overwrites that user's entry
             // rather than adding a second.
             if (dictLogin == null) dictLogin = new Dictionary<string, object>();
-            dictLogin[user_id] = new object[] { login_type, user_name, Pubs.Encrypt.EncryptPassWord(password), remember, auto_login };
+            dictLogin[user_id] = new object[] { login_type, user_name, remember == "1" ? Pubs.Encrypt.EncryptPassWord(password) : "", remember, auto_login };
             Pubs.DataLocal.PutDictionary("login", login_type, dictLogin);
             Pubs.DataLocal.Put("login", "login_current", user_id);
             Pubs.DataLocal.Put("login", "login_auto", auto_login);
