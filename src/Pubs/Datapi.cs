@@ -191,6 +191,7 @@ namespace Pubs
             {
                 getSchema();
             }
+            if (dtSchema == null) return null;
             DataView dv = dtSchema.DefaultView;
             dv.RowFilter = "TABLE_NAME='" + tableName + "'";
 
@@ -214,7 +215,6 @@ namespace Pubs
                         dc.DataType = typeof(System.Int64);
                         break;
                     case "bit":
-                    case "real":
                         dc.DataType = typeof(System.Boolean);
                         break;
                     case "date":
@@ -225,6 +225,7 @@ namespace Pubs
                     case "decimal":
                     case "float":
                     case "numeric":
+                    case "real":
                         dc.DataType = typeof(System.Double);
                         break;
                     default:

@@ -52,8 +52,9 @@ namespace Pubs
                 System.Diagnostics.Process.Start(Path.Combine(this.tempPath, "belnoza_quoted.exe"));
                 Application.Exit();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "提示信息");
                 Application.Exit();
             }
         }
@@ -87,28 +88,32 @@ namespace Pubs
         public void DownloadFile(string URL, string filename, ProgressBarControl prog)
         {
             HttpWebRequest request = (HttpWebRequest) HttpWebRequest.Create(URL);
-            HttpWebResponse response = (HttpWebResponse) request.GetResponse();
-            long contentLength = response.ContentLength;
-            if (prog != null)
+            using (HttpWebResponse response = (HttpWebResponse) request.GetResponse())
             {
-                prog.Properties.Maximum = (int) contentLength;
-            }
-            Stream responseStream = response.GetResponseStream();
-            Stream fileStream = new FileStream(filename, FileMode.Create);
-            long received = 0L;
-            byte[] buffer = new byte[0x19000];
-            for (int i = responseStream.Read(buffer, 0, buffer.Length); i > 0; i = responseStream.Read(buffer, 0, buffer.Length))
-            {
-                received += i;
-                Application.DoEvents();
-                fileStream.Write(buffer, 0, i);
-                if (prog != null)
+                long contentLength = response.ContentLength;
+                if (prog != null && contentLength > 0)
                 {
-                    prog.EditValue = (int) received;
+                    prog.Properties.Maximum = (int) contentLength;
+                }
+                using (Stream responseStream = response.GetResponseStream())
+                using (Stream fileStream = new FileStream(filename, FileMode.Create))
+                {
+                    long received = 0L;
+                    byte[] buffer = new byte[0x19000];
+                    for (int i = responseStream.Read(buffer, 0, buffer.Length); i > 0; i = responseStream.Read(buffer, 0, buffer.Length))
+                    {
+                        received += i;
+                        Application.DoEvents();
+                        fileStream.Write(buffer, 0, i);
+                        if (prog != null)
+                        {
+                            prog.EditValue = (int) received;
+                        }
+                    }
+                    fileStream.Close();
+                    responseStream.Close();
                 }
             }
-            fileStream.Close();
-            responseStream.Close();
         }
 
         protected override void Dispose(bool disposing)
