@@ -15,8 +15,6 @@ namespace GridLookUpEdit_MultiAutoSearch
             EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo(CustomGridLookUpEditName, typeof(CustomGridLookUpEdit), typeof(RepositoryItemCustomGridLookUpEdit)));
         }
 
-        public override string EditorTypeName { get { return CustomGridLookUpEditName; } }
-
         // The popup grid is a CustomGridControl, so its view is a CustomGridView.
         protected override GridControl CreateGrid() { return new CustomGridControl(); }
 

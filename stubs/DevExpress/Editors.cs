@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress WinForms editors, skins and look-and-feel that Quoted calls.
 // Each control is the System.Windows.Forms control underneath; what is set on its Appearance
-// or Properties reaches that control.
+// or Properties reaches that control. Skins and look-and-feel draw nothing of their own here.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -45,7 +45,6 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject Appearance { get; private set; }
         public BorderStyles BorderStyle { get; set; }
         public bool AllowFocused { get; set; }
-        public virtual string EditorTypeName { get { return ""; } }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -105,8 +104,7 @@ namespace DevExpress.Skins
 {
     public static class SkinManager
     {
-        public static bool FormSkinsEnabled { get; private set; }
-        public static void EnableFormSkins() { FormSkinsEnabled = true; }
+        public static void EnableFormSkins() { }
     }
 }
 
@@ -114,8 +112,7 @@ namespace DevExpress.UserSkins
 {
     public static class OfficeSkins
     {
-        public static bool Registered { get; private set; }
-        public static void Register() { Registered = true; }
+        public static void Register() { }
     }
 }
 
@@ -124,7 +121,6 @@ namespace DevExpress.LookAndFeel
     public class UserLookAndFeel
     {
         public static readonly UserLookAndFeel Default = new UserLookAndFeel();
-        public string SkinName { get; private set; }
-        public void SetSkinStyle(string skinName) { SkinName = skinName; }
+        public void SetSkinStyle(string skinName) { }
     }
 }

@@ -321,7 +321,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         GridControl grid;
 
-        public override string EditorTypeName { get { return "GridLookUpEdit"; } }
         public GridControl GridControl { get { return grid ?? (grid = CreateGrid()); } }
         public GridView View { get { return (GridView)GridControl.MainView; } }
         public object DataSource { get { return GridControl.DataSource; } set { GridControl.DataSource = value; } }

@@ -133,7 +133,7 @@ namespace RemoteServer
 
         static string Md5(string text)
         {
-            return BitConverter.ToString(MD5.Create().ComputeHash(Encoding.ASCII.GetBytes(text))).Replace("-", "").ToLower();
+            return BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLower();
         }
 
         static DataTable Table(MySqlConnection c, string sql, params object[] values)
