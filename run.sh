@@ -19,8 +19,11 @@ if ! up; then
   trap 'kill $!' EXIT
   until up; do sleep 0.2; done
 fi
+# Xvfb resets when its last client leaves, and drops a client that connects meanwhile:
+# Mono's WinForms connects again right after its first connection closes
+xvfb() { xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" "$@"; }
 case "${1:-}" in
-  test) xvfb-run -a dotnet test Quoted.sln ;;
+  test) xvfb dotnet test Quoted.sln ;;
   start)
     # Mono names every other Mono process after its runtime; a runtime named Quoted lets
     # the program's one-copy check see a copy that is already running.
@@ -29,6 +32,6 @@ case "${1:-}" in
     # program's libraries here
     export MONO_PATH=$PWD/$bin
     cd $bin
-    if [ -n "${DISPLAY:-}" ]; then ./Quoted Quoted.exe; else xvfb-run -a ./Quoted Quoted.exe; fi ;;
+    if [ -n "${DISPLAY:-}" ]; then ./Quoted Quoted.exe; else xvfb ./Quoted Quoted.exe; fi ;;
   *) echo "usage: $0 test|start" >&2; exit 2 ;;
 esac
