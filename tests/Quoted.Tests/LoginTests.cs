@@ -23,12 +23,12 @@ namespace Quoted.Tests
 
         static string SignIn(string user_name, string password, string remember)
         {
-            claxx.login_type = "user";
-            claxx.user_name = user_name;
-            claxx.password = password;
-            claxx.remember = remember;
-            claxx.auto_login = "0";
-            return claxx.login();
+            LoginInfo.login_type = "user";
+            LoginInfo.user_name = user_name;
+            LoginInfo.password = password;
+            LoginInfo.remember = remember;
+            LoginInfo.auto_login = "0";
+            return LoginInfo.login();
         }
 
         [Fact]

@@ -9,7 +9,7 @@ using Pubs;
 namespace Quoted.ModuleLogin
 {
     /// <summary>
-    /// 登录窗体：填好 claxx 后调用 claxx.login()，成功时以 OK 关闭。
+    /// 登录窗体：填好 LoginInfo 后调用 LoginInfo.login()，成功时以 OK 关闭。
     /// </summary>
     public class Login : Ctrls.GrownDialogForm
     {
@@ -61,12 +61,12 @@ namespace Quoted.ModuleLogin
 
         private void btnLogin_Click(object sender, EventArgs e)
         {
-            claxx.login_type = login_type;
-            claxx.user_name = txtUser.Text.Trim();
-            claxx.password = txtPassword.Text;
-            claxx.remember = chkRemember.Checked ? "1" : "0";
-            claxx.auto_login = chkAuto.Checked ? "1" : "0";
-            labMsg.Text = claxx.login();
+            LoginInfo.login_type = login_type;
+            LoginInfo.user_name = txtUser.Text.Trim();
+            LoginInfo.password = txtPassword.Text;
+            LoginInfo.remember = chkRemember.Checked ? "1" : "0";
+            LoginInfo.auto_login = chkAuto.Checked ? "1" : "0";
+            labMsg.Text = LoginInfo.login();
             if (labMsg.Text == "") DialogResult = DialogResult.OK;
         }
 

@@ -9,7 +9,7 @@ namespace Quoted.ModuleLogin
     /// Static login state: the sign-in form fills these fields before login() runs, and loginfo()
     /// saves them on success.
     /// </summary>
-    public class claxx
+    public class LoginInfo
     {
         public static string login_type;
         //登录类型。
