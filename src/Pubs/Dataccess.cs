@@ -173,7 +173,7 @@ namespace Pubs
         }
 
 
-        private static string remote(string module, string methodName, object[] pramas)
+        private static string remote(string module, string methodName, object[] parameters)
         {
             string timestamp = GetTimeStamp();
             
@@ -182,7 +182,7 @@ namespace Pubs
             head["sign"] = SHA1_Hash("YOUR_APP_SECRET"+timestamp);
             head["timestamp"] = timestamp;
 
-            return  dao.run(module, methodName, pramas, head.ToString()); 
+            return  dao.run(module, methodName, parameters, head.ToString()); 
         }
 
         /// <summary> 

@@ -47,7 +47,7 @@ namespace Pubs
             return dtPrograms;
         }
         //取字符公告
-        public static string getNotice(string t)
+        public static string getNotice(string key)
         {
             if (dtNotice == null || dtNotice.Rows.Count == 0)
             {
@@ -57,7 +57,7 @@ namespace Pubs
             if (dtNotice == null || dtNotice.Rows.Count == 0) return "";
             for (int i = 0; i < dtNotice.Rows.Count; i++)
             {
-                if (t == dtNotice.Rows[i][0].ToString()) return dtNotice.Rows[i][1].ToString();
+                if (key == dtNotice.Rows[i][0].ToString()) return dtNotice.Rows[i][1].ToString();
             }
             return "";
         }

@@ -3,6 +3,6 @@ namespace Pubs
     public interface IDao
     {
         //中间 转发方法
-        string run(string module, string methodName, object[] pramas, string sign);
+        string run(string module, string methodName, object[] parameters, string sign);
     }
 }

@@ -19,7 +19,7 @@ namespace Pubs
         private PanelControl panelControl2;
         private PanelControl panelControl3;
         private string tempPath = "";
-        private DirectoryInfo dr = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        private DirectoryInfo appDir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         private ProgressBarControl prgProgress;
         private LabelControl labMsg;
         private LabelControl labMessage;
@@ -46,7 +46,7 @@ namespace Pubs
                 this.btnUpdate.Visible = false;
                 this.labMessage.Text = "正在下载新版本，一会儿就好 ...";
                 this.labMsg.Visible = false;
-                this.tempPath = Path.Combine(this.dr.Root.ToString(), "temp");
+                this.tempPath = Path.Combine(this.appDir.Root.ToString(), "temp");
                 this.prgProgress.Visible = true;
                 this.DownloadFile(System.Configuration.ConfigurationManager.AppSettings["update"] ?? "http://downloads.example/ver/belnoza_quoted.exe", Path.Combine(this.tempPath, "belnoza_quoted.exe"), this.prgProgress);
                 System.Diagnostics.Process.Start(Path.Combine(this.tempPath, "belnoza_quoted.exe"));
@@ -262,7 +262,7 @@ namespace Pubs
             this.labMsg.Text = "主要更新：" + this.msg;
             try
             {
-                this.tempPath = Path.Combine(this.dr.Root.ToString(), "temp");
+                this.tempPath = Path.Combine(this.appDir.Root.ToString(), "temp");
                 if (!Directory.Exists(this.tempPath))
                 {
                     Directory.CreateDirectory(this.tempPath);

@@ -54,16 +54,16 @@ namespace Quoted.ModuleLogin
 
         private static void loginfo(string str)
         {
-            JArray jO = JArray.Parse(str);
+            JArray rows = JArray.Parse(str);
             Dictionary<string, object> dict = new Dictionary<string, object>();
             string user_id="";
             // Only the first row is read; a missing user_id leaves the key as an empty string.
-            foreach (JToken item in jO[0])
+            foreach (JToken item in rows[0])
             {
-                JProperty jp = (JProperty)item;
-                dict.Add(jp.Name, jp.Value);
+                JProperty property = (JProperty)item;
+                dict.Add(property.Name, property.Value);
                 // The same key again in the row would make dict.Add throw.
-                if (jp.Name == "user_id") user_id = jp.Value.ToString();
+                if (property.Name == "user_id") user_id = property.Value.ToString();
             }
             Pubs.Dataccess.setUserInfo(dict);
             //以用户为行号，保存登录信息。
