@@ -34,7 +34,7 @@ namespace GridLookUpEdit_MultiAutoSearch
         protected override void DrawRowCell(GridViewDrawArgs e, GridCellInfo cell)
         {
             cell.ViewInfo.MatchedStringUseContains = true;
-            cell.ViewInfo.MatchedString = View.GetExtraFilterText;
+            cell.ViewInfo.MatchedString = View.ExtraFilterText;
             cell.State = DevExpress.XtraGrid.Views.Base.GridRowCellState.None;
 
             e.ViewInfo.UpdateCellAppearance(cell);
@@ -54,7 +54,7 @@ namespace GridLookUpEdit_MultiAutoSearch
         public override BaseView CreateView(GridControl grid)
         {
             CustomGridView gv = new CustomGridView();
-            gv.SetGridControlAccessMetod(grid);
+            gv.SetGridControlAccessMethod(grid);
 
             return gv;
         }

@@ -13,9 +13,9 @@ namespace GridLookUpEdit_MultiAutoSearch
 
         public CustomGridView() { CustomRowFilter += FilterRow; }
 
-        public void SetGridControlAccessMetod(GridControl grid) { SetGridControl(grid); }
+        public void SetGridControlAccessMethod(GridControl grid) { SetGridControl(grid); }
 
-        public string GetExtraFilterText
+        public string ExtraFilterText
         {
             get { return extraFilterText; }
             set { extraFilterText = value ?? ""; RefreshData(); }

@@ -19,6 +19,6 @@ namespace GridLookUpEdit_MultiAutoSearch
         protected override GridControl CreateGrid() { return new CustomGridControl(); }
 
         // What is typed into the editor filters the popup view.
-        protected override void OnPopupFilter(string text) { ((CustomGridView)View).GetExtraFilterText = text; }
+        protected override void OnPopupFilter(string text) { ((CustomGridView)View).ExtraFilterText = text; }
     }
 }

@@ -31,7 +31,7 @@ namespace Quoted.Tests
             CustomGridLookUpEdit edit = Edit();
             CustomGridView view = (CustomGridView)edit.Properties.View;
             edit.Text = "vlv";
-            Assert.Equal("vlv", view.GetExtraFilterText);
+            Assert.Equal("vlv", view.ExtraFilterText);
             Assert.Equal(1, view.RowCount);
             Assert.Equal("Aluminium cable", view.GetRowCellValue(0, "prod_name"));
             edit.Text = "fibre";
