@@ -9,7 +9,7 @@ namespace Pubs
         private static string URLKeys="URL-KEY1";
         private static string CookiesKeys ="CKS-KEY1";
         private static string PassWordKeys="PWD-KEY1";
-        #region URLǩ
+        #region URL
 
         public static string EncryptURL(string EncryptString)
         {
@@ -23,7 +23,7 @@ namespace Pubs
         #endregion
 
 
-        #region Cookiesǩ
+        #region Cookies
 
         public static string EncryptCookies(string EncryptString)
         {
@@ -48,26 +48,22 @@ namespace Pubs
         {
             try
             {
-                DESCryptoServiceProvider dESCryptoServiceProvider = new DESCryptoServiceProvider();
-                byte[] rgbKey ;
-                byte[] rgbIV ;
+                DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] bytes = System.Text.Encoding.Default.GetBytes(EncryptString);
-                rgbKey = System.Text.Encoding.ASCII.GetBytes(Keys);
-                rgbIV =System.Text.Encoding.ASCII.GetBytes(Keys);
-                dESCryptoServiceProvider.Key = rgbKey;
-                dESCryptoServiceProvider.IV = rgbIV;
+                byte[] rgbKey = System.Text.Encoding.ASCII.GetBytes(Keys);
+                byte[] rgbIV = System.Text.Encoding.ASCII.GetBytes(Keys);
+                des.Key = rgbKey;
+                des.IV = rgbIV;
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
-                CryptoStream cryptoStream = new CryptoStream(memoryStream, dESCryptoServiceProvider.CreateEncryptor(), CryptoStreamMode.Write);
+                CryptoStream cryptoStream = new CryptoStream(memoryStream, des.CreateEncryptor(), CryptoStreamMode.Write);
                 cryptoStream.Write(bytes, 0, bytes.Length);
                 cryptoStream.FlushFinalBlock();
                 StringBuilder stringBuilder = new StringBuilder();
                 byte[] cipherbytes = memoryStream.ToArray();
                 for (int i = 0; i < cipherbytes.Length; i++)
                 {
-                    byte byteData = cipherbytes[i];
-                    stringBuilder.AppendFormat("{0:X2}", byteData);
+                    stringBuilder.AppendFormat("{0:X2}", cipherbytes[i]);
                 }
-                stringBuilder.ToString();
                 return stringBuilder.ToString();
 
             }
@@ -80,22 +76,19 @@ namespace Pubs
         {
             try
             {
-                DESCryptoServiceProvider dESCryptoServiceProvider = new DESCryptoServiceProvider();
-                byte[] rgbKey ;
-                byte[] rgbIV ;
+                DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] inputByteArray = new byte[DecryptString.Length / 2];
                 for (int x = 0; x < DecryptString.Length / 2; x++)
                 {
-                    int i = (System.Convert.ToInt32(DecryptString.Substring(x * 2, 2), 16));
-                    inputByteArray[x] = (byte)i;
+                    inputByteArray[x] = (byte)System.Convert.ToInt32(DecryptString.Substring(x * 2, 2), 16);
                 }
-                //购建加密算法的密钥和初始化向量
-                rgbKey = System.Text.Encoding.ASCII.GetBytes(Keys);
-                rgbIV =System.Text.Encoding.ASCII.GetBytes(Keys);
-                dESCryptoServiceProvider.Key = rgbKey;
-                dESCryptoServiceProvider.IV = rgbIV;
+                //构建加密算法的密钥和初始化向量
+                byte[] rgbKey = System.Text.Encoding.ASCII.GetBytes(Keys);
+                byte[] rgbIV = System.Text.Encoding.ASCII.GetBytes(Keys);
+                des.Key = rgbKey;
+                des.IV = rgbIV;
                 System.IO.MemoryStream mStream = new System.IO.MemoryStream();
-                CryptoStream cStream = new CryptoStream(mStream, dESCryptoServiceProvider.CreateDecryptor(), CryptoStreamMode.Write);
+                CryptoStream cStream = new CryptoStream(mStream, des.CreateDecryptor(), CryptoStreamMode.Write);
                 cStream.Write(inputByteArray, 0, inputByteArray.Length);
                 cStream.FlushFinalBlock();
                 return System.Text.Encoding.Default.GetString(mStream.ToArray());
@@ -119,15 +112,15 @@ namespace Pubs
         }
         public static string getMD5(string inputString)
         {
-            MD5CryptoServiceProvider x = new System.Security.Cryptography.MD5CryptoServiceProvider();
-            byte[] bs = System.Text.Encoding.UTF8.GetBytes(inputString);
-            bs = x.ComputeHash(bs);
-            System.Text.StringBuilder s = new System.Text.StringBuilder();
-            foreach (byte b in bs)
+            MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(inputString);
+            bytes = md5.ComputeHash(bytes);
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            foreach (byte b in bytes)
             {
-                s.Append(b.ToString("x2").ToLower());
+                builder.Append(b.ToString("x2"));
             }
-            return s.ToString();
+            return builder.ToString();
         }
     }
 }
