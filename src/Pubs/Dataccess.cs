@@ -44,7 +44,7 @@ namespace Pubs
           
             Params.user_id = Convert.ToInt32(userInfo["user_id"]);
             Params.user_name = userInfo["user_name"].ToString();
-            Params.user_no = (userInfo["user_no"]).ToString();
+            Params.user_no = userInfo["user_no"].ToString();
             Params.true_name = userInfo["true_name"].ToString();
             Params.org_id = Convert.ToInt32(userInfo["org_id"]);
             Params.dept_id = Convert.ToInt32(userInfo["dept_id"]);
@@ -218,8 +218,7 @@ namespace Pubs
         //得到包含指定日期的周信息
         public static DateTime GetWeekStart(DateTime datePoint)
         {
-            DateTime dtDateStart;
-            dtDateStart = new DateTime();
+            DateTime dtDateStart = new DateTime();
             switch (datePoint.DayOfWeek.ToString())
             {
                 case "Monday"://表示周一

@@ -316,12 +316,8 @@ namespace Pubs
                 object activatedObject = Activator.CreateInstance(type);
                 MethodInfo method = type.GetMethod("ExecClient2");
 
-                object[] args = new object[2];
-                args.SetValue("YOUR_SERVICE_KEY", 0);
-                args.SetValue(sql, 1);
-
-                DataTable dt = method.Invoke(activatedObject, args) as DataTable;
-                return dt;
+                object[] args = { "YOUR_SERVICE_KEY", sql };
+                return method.Invoke(activatedObject, args) as DataTable;
             }
             catch
             {
