@@ -99,7 +99,7 @@ namespace Pubs
                 using (Stream fileStream = new FileStream(filename, FileMode.Create))
                 {
                     long received = 0L;
-                    byte[] buffer = new byte[0x19000];
+                    byte[] buffer = new byte[102400];
                     for (int i = responseStream.Read(buffer, 0, buffer.Length); i > 0; i = responseStream.Read(buffer, 0, buffer.Length))
                     {
                         received += i;
@@ -153,14 +153,14 @@ namespace Pubs
             this.panelControl1.Dock = DockStyle.Top;
             this.panelControl1.Location = new Point(0, 0);
             this.panelControl1.Name = "panelControl1";
-            this.panelControl1.Size = new Size(0x1dc, 60);
+            this.panelControl1.Size = new Size(476, 60);
             this.panelControl1.TabIndex = 1;
             this.labelControl4.Appearance.Font = new System.Drawing.Font("Tahoma", 24f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.labelControl4.Appearance.ForeColor = Color.White;
-            this.labelControl4.Location = new Point(0x54, 9);
+            this.labelControl4.Location = new Point(84, 9);
             this.labelControl4.Name = "labelControl4";
-            this.labelControl4.Size = new Size(0x80, 0x27);
-            this.labelControl4.TabIndex = 0x15;
+            this.labelControl4.Size = new Size(128, 39);
+            this.labelControl4.TabIndex = 21;
             this.labelControl4.Text = "提示信息";
             this.pictureEdit2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.pictureEdit2.Cursor = Cursors.Hand;
@@ -171,7 +171,7 @@ namespace Pubs
             this.pictureEdit2.Properties.Appearance.BackColor = Color.Transparent;
             this.pictureEdit2.Properties.Appearance.Options.UseBackColor = true;
             this.pictureEdit2.Properties.BorderStyle = BorderStyles.NoBorder;
-            this.pictureEdit2.Size = new Size(0x2f, 0x2b);
+            this.pictureEdit2.Size = new Size(47, 43);
             this.pictureEdit2.TabIndex = 20;
             this.panelControl2.Appearance.BackColor = Color.Teal;
             this.panelControl2.Appearance.Options.UseBackColor = true;
@@ -181,7 +181,7 @@ namespace Pubs
             this.panelControl2.Location = new Point(0, 0);
             this.panelControl2.Name = "panelControl2";
             this.panelControl2.Padding = new Padding(1);
-            this.panelControl2.Size = new Size(0x1de, 0x107);
+            this.panelControl2.Size = new Size(478, 263);
             this.panelControl2.TabIndex = 2;
             this.panelControl3.Appearance.BackColor = Color.White;
             this.panelControl3.Appearance.Options.UseBackColor = true;
@@ -194,29 +194,29 @@ namespace Pubs
             this.panelControl3.Dock = DockStyle.Fill;
             this.panelControl3.Location = new Point(1, 1);
             this.panelControl3.Name = "panelControl3";
-            this.panelControl3.Size = new Size(0x1dc, 0x105);
+            this.panelControl3.Size = new Size(476, 261);
             this.panelControl3.TabIndex = 0;
-            this.prgProgress.Location = new Point(40, 0xa7);
+            this.prgProgress.Location = new Point(40, 167);
             this.prgProgress.Name = "prgProgress";
             this.prgProgress.Properties.Appearance.BackColor = Color.Turquoise;
             this.prgProgress.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.prgProgress.Properties.Appearance.ForeColor = Color.FromArgb(0xc0, 0, 0);
+            this.prgProgress.Properties.Appearance.ForeColor = Color.FromArgb(192, 0, 0);
             this.prgProgress.Properties.BorderStyle = BorderStyles.UltraFlat;
             this.prgProgress.Properties.ShowTitle = true;
-            this.prgProgress.Size = new Size(0x18c, 0x21);
+            this.prgProgress.Size = new Size(396, 33);
             this.prgProgress.TabIndex = 0;
             this.labMsg.Appearance.Font = new System.Drawing.Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.labMsg.Appearance.ForeColor = Color.Maroon;
-            this.labMsg.Location = new Point(0x63, 0x8b);
+            this.labMsg.Location = new Point(99, 139);
             this.labMsg.Name = "labMsg";
-            this.labMsg.Size = new Size(0x30, 14);
+            this.labMsg.Size = new Size(48, 14);
             this.labMsg.TabIndex = 4;
             this.labMsg.Text = "升级日志";
             this.labMessage.Appearance.Font = new System.Drawing.Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.labMessage.Appearance.ForeColor = Color.DimGray;
-            this.labMessage.Location = new Point(0x65, 0x75);
+            this.labMessage.Location = new Point(101, 117);
             this.labMessage.Name = "labMessage";
-            this.labMessage.Size = new Size(0x94, 14);
+            this.labMessage.Size = new Size(148, 14);
             this.labMessage.TabIndex = 3;
             this.labMessage.Text = "现在有新版本，请您升级 ...";
             this.btnUpdate.AllowFocus = false;
@@ -229,15 +229,15 @@ namespace Pubs
             this.btnUpdate.Appearance.Options.UseForeColor = true;
             this.btnUpdate.ButtonStyle = BorderStyles.UltraFlat;
             this.btnUpdate.Image = Resources.bn_confirm_w;
-            this.btnUpdate.Location = new Point(0xb5, 0xc9);
+            this.btnUpdate.Location = new Point(181, 201);
             this.btnUpdate.Name = "btnUpdate";
-            this.btnUpdate.Size = new Size(0x72, 30);
+            this.btnUpdate.Size = new Size(114, 30);
             this.btnUpdate.TabIndex = 0;
             this.btnUpdate.Text = "立即升级";
             this.btnUpdate.Click += new EventHandler(this.btnUpdate_Click);
             base.AutoScaleDimensions = new SizeF(7f, 14f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x1de, 0x107);
+            base.ClientSize = new Size(478, 263);
             base.Controls.Add(this.panelControl2);
             base.FormBorderStyle = FormBorderStyle.None;
             base.Name = "VerUpdate";
